@@ -23,6 +23,9 @@ namespace Arbeitszeiterfassung.Urlaubsplanung.Tests
                 datum => kontexte[(datum - Start).Days]);
         }
 
+        /// <summary>
+        /// Status, Sollstunden und Hinweis je Tag in der Reihenfolge des Plans.
+        /// </summary>
         private static List<(UrlaubsTagStatus, decimal, string)> Bewertungen(UrlaubszeitraumPlan plan)
         {
             return plan.Tage.Select(t => (t.Status, t.SollStunden, t.Hinweis)).ToList();
